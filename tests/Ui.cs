@@ -9,7 +9,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Runs window code on its own STA thread, as the programs do, and finds controls in a window.
+/// Runs window code on its own STA thread, as the programs do, and finds controls of one exact type in a window.
 /// </summary>
 static class Ui
 {
@@ -29,8 +29,8 @@ static class Ui
         var found = new List<T>();
         foreach (Control child in root.Controls)
         {
-            if (child is T t)
-                found.Add(t);
+            if (child.GetType() == typeof(T))
+                found.Add((T)child);
             found.AddRange(All<T>(child));
         }
         return found;

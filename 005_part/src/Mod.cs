@@ -1,8 +1,7 @@
 using System;
 using System.Drawing;
 
-using Nemerle.Builtins;
-using Nemerle.Core;
+using System.Collections.Generic;
 
 /// <summary>
 /// One add-on package: its name, image pieces with their sheet rectangles and source locations, the
@@ -14,12 +13,12 @@ class Mod
     /// <summary>
     /// Each rectangle can be shared by several locations that point to the same image region.
     /// </summary>
-    readonly list<Tuple<Rectangle, list<Location>>> items;
+    readonly List<Tuple<Rectangle, List<Location>>> items;
     readonly Bitmap bmp;
     readonly string path;
     readonly int step;
     
-    public Mod(string name, list<Tuple<Rectangle, list<Location>>> items, Bitmap bmp, string path, int step)
+    public Mod(string name, List<Tuple<Rectangle, List<Location>>> items, Bitmap bmp, string path, int step)
     {
         this.name = name;
         this.items = items;
@@ -41,7 +40,7 @@ class Mod
         get { return name; }
     }
     
-    public list<Tuple<Rectangle, list<Location>>> Items
+    public List<Tuple<Rectangle, List<Location>>> Items
     {
         get { return items; }
     }

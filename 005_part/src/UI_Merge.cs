@@ -62,7 +62,7 @@ public class UI_Merge
     static Mod LoadMod(string path, int step)
     {
         Bitmap bmp;
-        using (var img = new Bitmap(Path.Combine(path, "textures\\ui\\ui_icon_equipment.png")))
+        using (var img = new Bitmap(Path.Combine(path, "textures", "ui", "ui_icon_equipment.png")))
             bmp = new Bitmap(img);
         return new Mod(Path.GetFileName(Path.GetDirectoryName(path)), GetItems(path, step), bmp, path, step);
     }
@@ -340,10 +340,10 @@ public class UI_Merge
             }
 
             // Save output
-            SafeCreateDirectory(Path.Combine(path, @"textures\ui"));
+            SafeCreateDirectory(Path.Combine(path, "textures", "ui"));
             try
             {
-                bmp.Save(Path.Combine(path, @"textures\ui\ui_icon_equipment.png"));
+                bmp.Save(Path.Combine(path, "textures", "ui", "ui_icon_equipment.png"));
             }
             catch (Exception)
             {
@@ -444,7 +444,7 @@ public class UI_Merge
             // Each conflicting mod gets its own copy named "name (ModName).ext" next to where the
             // merged file would go. For example "weapons.ltx" from mod A becomes "weapons
             // (A).ltx".
-            var destPath = Path.Combine(outputPath, directory + "\\" + file + " (" + value + ")" + extension);
+            var destPath = Path.Combine(outputPath, directory + Path.DirectorySeparatorChar + file + " (" + value + ")" + extension);
             return Tuple.Create(srcPath, destPath,
                 ls.SelectMany(entry => MakeChanges(entry.Item1, entry.Item2, entry.Item3)).ToList());
         };
@@ -640,7 +640,7 @@ public class UI_Merge
             var text = inputTextBox.Text;
             try
             {
-                var texturePath = Path.Combine(text, @"textures\ui\ui_icon_equipment.png");
+                var texturePath = Path.Combine(text, "textures", "ui", "ui_icon_equipment.png");
                 addButton.Enabled = Directory.Exists(text) && File.Exists(texturePath);
             }
             catch (ArgumentException)
@@ -917,7 +917,7 @@ public class UI_Merge
             Anchor = AnchorStyles.Left | AnchorStyles.Right,
             AutoCompleteMode = AutoCompleteMode.SuggestAppend,
             AutoCompleteSource = AutoCompleteSource.FileSystemDirectories,
-            Text = @"output\gamedata",
+            Text = Path.Combine("output", "gamedata"),
         };
 
         var texLabel = new Label
@@ -986,7 +986,7 @@ public class UI_Merge
             path = path.Length > 0 ? path : ".";
             path = !path.EndsWith(Path.DirectorySeparatorChar.ToString()) ? path + Path.DirectorySeparatorChar
                 : path;
-            pathTextBox.Text = !path.EndsWith(@"gamedata\", StringComparison.OrdinalIgnoreCase) ? Path.Combine(path, @"gamedata\")
+            pathTextBox.Text = !path.EndsWith("gamedata" + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase) ? Path.Combine(path, "gamedata" + Path.DirectorySeparatorChar)
                 : path;
 
             // MergeMods deletes and rebuilds this folder, so the path must point at a disposable
@@ -1003,6 +1003,8 @@ public class UI_Merge
         {
             AutoSize = true,
             AutoSizeMode = AutoSizeMode.GrowAndShrink,
+            // Mono's table layout refuses the column spans below unless the six columns are set.
+            ColumnCount = 6,
             Dock = DockStyle.Top,
         };
 
