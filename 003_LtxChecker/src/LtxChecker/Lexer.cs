@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using Antlr.Runtime;
+using TestApp.ltxInterpreter;
 
 namespace LtxChecker
 {

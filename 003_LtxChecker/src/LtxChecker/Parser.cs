@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using TestApp.ltxInterpreter;
 
 namespace LtxChecker
 {
@@ -277,6 +278,7 @@ namespace LtxChecker
       }
 
       T first = l[0];
+      ForUnique(first);
       bool isFirstDuplicate = false;
       for (int i = 1; i != l.Count; ++i)
       {

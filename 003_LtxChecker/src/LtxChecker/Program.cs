@@ -12,8 +12,6 @@ namespace LtxChecker
     [STAThread]
     static void Main(string[] args)
     {
-      Application.EnableVisualStyles();
-
       string arg_i = "";
       string arg_o = "";
       string arg_e = "";
@@ -50,6 +48,8 @@ namespace LtxChecker
       // whatever input and output were given.
       if (arg_e.Length == 0 || arg_i.Length == 0)
       {
+        // Only the window needs visual styles; under Mono they also need a display.
+        Application.EnableVisualStyles();
         MainForm mainForm = new MainForm(program, arg_i, arg_o);
         Application.Run(mainForm);
       }
@@ -85,6 +85,7 @@ namespace LtxChecker
       , ErrorDisplayHandler errorDisplayHandler)
     {
       ErrorHandler errorHandler = new ErrorHandler(errorDisplayHandler);
+      inputPath = Path.GetFullPath(inputPath);
 
       int numLines = 0;
       List<LineData> d = new List<LineData>();

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using Antlr.Runtime;
+using LtxChecker;
 
 namespace LtxParser
 {
@@ -26,6 +27,7 @@ namespace LtxParser
         /// </summary>
         public void CheckFile(string inputPath, string outputPath, ErrorDisplayHandler errorDisplayHandler)
         {
+            inputPath = Path.GetFullPath(inputPath);
             var lineNumber = 0;
             var map = new List<LineData>();
             var stream = new ANTLRStringStream(PreprocessFile(inputPath, Path.GetDirectoryName(inputPath), map, ref lineNumber, 0, errorDisplayHandler));
