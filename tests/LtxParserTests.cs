@@ -19,7 +19,7 @@ public class LtxParserTests
     {
         var dir = Ui.TempFolder();
         File.WriteAllText(Path.Combine(dir, "main.ltx"),
-            "#include \"inc.ltx\"\n#include \"missing.ltx\"\n[sec]\na = 1\na = 2 ; again\ndecl\ndecl\nx = - 1\n[sec]\n[other] : base\ny = 1\n");
+            "#include \"inc.ltx\"\n#include \"missing.ltx\"\n[sec]\na = 1\na = 2 ; again\ndecl\ndecl\nx = - 1\n[sec]\n[other] : base\ny = 1 \"open\n");
         File.WriteAllText(Path.Combine(dir, "inc.ltx"), "[inc]\n\ny = %=f()%\nz = a, b,\n");
         List<string> messages = null;
         Ui.Run(() =>
@@ -36,6 +36,7 @@ public class LtxParserTests
         Assert.Equal(new[]
         {
             "file not found: \"" + Path.Combine(dir, "missing.ltx") + "\"",
+            "\"main.ltx\" (11): no viable alternative at character '\"'",
             "\"inc.ltx\" (3): no viable alternative at input ')'",
             "\"main.ltx\" (8): no viable alternative at input 'x'",
             "duplicate declaration of \"decl\" in section \"[sec]\"",
@@ -45,7 +46,7 @@ public class LtxParserTests
         Assert.Equal(new[]
         {
             "[ [inc] ]", "\ty = %=f()%", "\tz = a, b,",
-            "[ [other] ] : base", "\ty = 1",
+            "[ [other] ] : base", "\ty = 1 open",
             "[ [sec] ]", "\tdecl", "\tdecl", "\ta = 1", "\ta = 2",
             "[ [sec] ]",
         }, File.ReadAllLines(Path.Combine(dir, "out.txt")));

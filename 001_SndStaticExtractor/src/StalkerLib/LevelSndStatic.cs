@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -115,7 +114,7 @@ namespace StalkerLib
         }
 
         /// <summary>
-        /// "R" gives the shortest text that reads back to the same float, so a round trip is exact.
+        /// "R" gives text that reads back to the same float, so a round trip is exact.
         /// </summary>
         private static string Format(float value)
         {
