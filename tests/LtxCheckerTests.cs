@@ -50,16 +50,7 @@ public class LtxCheckerTests
     public void CommandLineWritesErrorsAndDump()
     {
         var dir = MakeFolder();
-        var cwd = Environment.CurrentDirectory;
-        Environment.CurrentDirectory = dir;
-        try
-        {
-            typeof(LtxChecker.Program).Assembly.EntryPoint.Invoke(null, new object[] { new[] { "/i:main.ltx", "/o:dump.txt", "/e:errors.txt" } });
-        }
-        finally
-        {
-            Environment.CurrentDirectory = cwd;
-        }
+        Ui.InFolder(dir, () => typeof(LtxChecker.Program).Assembly.EntryPoint.Invoke(null, new object[] { new[] { "/i:main.ltx", "/o:dump.txt", "/e:errors.txt" } }));
         Assert.Equal(expectedErrors, File.ReadAllLines(Path.Combine(dir, "errors.txt")));
         Assert.Equal(new[]
         {
@@ -139,16 +130,7 @@ public class LtxCheckerTests
     {
         var dir = Ui.TempFolder();
         File.WriteAllText(Path.Combine(dir, "trade_x.ltx"), "wpn_pm = 0.4, 0.3\nwpn_ak74 = 1\n");
-        var cwd = Environment.CurrentDirectory;
-        Environment.CurrentDirectory = dir;
-        try
-        {
-            Assert.Equal(new[] { "trade_x.ltx (2): Incorrect trader item section assignment. Expected 'var = num, num'." }, Check("trade_x.ltx"));
-        }
-        finally
-        {
-            Environment.CurrentDirectory = cwd;
-        }
+        Ui.InFolder(dir, () => Assert.Equal(new[] { "trade_x.ltx (2): Incorrect trader item section assignment. Expected 'var = num, num'." }, Check("trade_x.ltx")));
         Directory.Delete(dir, true);
     }
 }

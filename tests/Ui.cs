@@ -41,6 +41,23 @@ static class Ui
         return All<Button>(root).Single(b => b.Text == text);
     }
 
+    /// <summary>
+    /// Runs the action with the folder as the current directory, as a user's "cd dir" would.
+    /// </summary>
+    public static void InFolder(string dir, Action action)
+    {
+        var cwd = Environment.CurrentDirectory;
+        Environment.CurrentDirectory = dir;
+        try
+        {
+            action();
+        }
+        finally
+        {
+            Environment.CurrentDirectory = cwd;
+        }
+    }
+
     public static string TempFolder()
     {
         return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;

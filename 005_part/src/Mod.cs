@@ -1,7 +1,6 @@
 using System;
-using System.Drawing;
-
 using System.Collections.Generic;
+using System.Drawing;
 
 /// <summary>
 /// One add-on package: its name, image pieces with their sheet rectangles and source locations, the

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -70,7 +71,7 @@ namespace LtxChecker
 			FormClosed += delegate { checker.Save(); };
 		}
 
-		private static CheckBox CreateCheck(string text, bool value, System.Action<bool> setValue)
+		private static CheckBox CreateCheck(string text, bool value, Action<bool> setValue)
 		{
 			CheckBox check = new CheckBox { Text = text, Checked = value, AutoSize = true };
 			check.CheckedChanged += delegate { setValue(check.Checked); };
