@@ -9,19 +9,19 @@ using Xunit;
 public class LtxCheckerTests
 {
     /// <summary>
-    /// main.ltx includes a file of the same folder (with an error of its own), a missing file and
-    /// a trader file with one bad item; it holds a duplicate section, declaration and assignment,
-    /// a line the parser rejects and a run of characters the lexer rejects.
+    /// main.ltx includes a file of a subfolder, named with a backslash (with an error of its own),
+    /// a missing file and a trader file with one bad item; it holds a duplicate section, declaration
+    /// and assignment, a line the parser rejects and a run of characters the lexer rejects.
     /// </summary>
     static string MakeFolder()
     {
         var dir = Ui.TempFolder();
         File.WriteAllText(Path.Combine(dir, "main.ltx"),
-            "#include \"inc.ltx\"\n#include \"missing.ltx\"\n#include \"trade_generic.ltx\"\n" +
+            "#include \"sub\\inc.ltx\"\n#include \"missing.ltx\"\n#include \"trade_generic.ltx\"\n" +
             "[wpn_ak74]:identity_immunities, default_weapon_params\ncost = 3000\ncost = 3100 ; again\n" +
             "ammo_class = ammo_5.45x39_fmj, ammo_5.45x39_ap\nwpn_ak74\nwpn_ak74\n" +
             "[wpn_ak74]\nkey = = v\n[lexer]\nk = a ^^^ b\n");
-        File.WriteAllText(Path.Combine(dir, "inc.ltx"), "[inc]\n\nval = {+x} b, c, d\nok = 1\nok = 2\n");
+        File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(dir, "sub")).FullName, "inc.ltx"), "[inc]\n\nval = {+x} b, c, d\nok = 1\nok = 2\n");
         File.WriteAllText(Path.Combine(dir, "trade_generic.ltx"), "[trade_generic_buy]\nwpn_pm = 0.4, 0.3\nwpn_ak74 = 1\n");
         return dir;
     }
@@ -29,10 +29,10 @@ public class LtxCheckerTests
     static readonly string[] expectedErrors =
     {
         "main.ltx (2): file \"missing.ltx\" not found",
-        "inc.ltx (3): mismatched input ',' expecting NL",
+        Path.Combine("sub", "inc.ltx") + " (3): mismatched input ',' expecting NL",
         "main.ltx (11): no viable alternative at input 'key'",
         "main.ltx (13): no viable alternative at \"^^^\"",
-        "inc.ltx (4): duplicate assignment of \"ok\" in section \"inc\"",
+        Path.Combine("sub", "inc.ltx") + " (4): duplicate assignment of \"ok\" in section \"inc\"",
         "trade_generic.ltx (3): Incorrect trader item section assignment. Expected 'var = num, num'.",
         "main.ltx (8): duplicate declaration of \"wpn_ak74\" in section \"wpn_ak74\"",
         "main.ltx (6): duplicate assignment of \"cost\" in section \"wpn_ak74\"",

@@ -19,8 +19,8 @@ public class LtxParserTests
     {
         var dir = Ui.TempFolder();
         File.WriteAllText(Path.Combine(dir, "main.ltx"),
-            "#include \"inc.ltx\"\n#include \"missing.ltx\"\n[sec]\na = 1\na = 2 ; again\ndecl\ndecl\nx = - 1\n[sec]\n[other] : base\ny = 1 \"open\n");
-        File.WriteAllText(Path.Combine(dir, "inc.ltx"), "[inc]\n\ny = %=f()%\nz = a, b,\n");
+            "#include \"sub\\inc.ltx\"\n#include \"missing.ltx\"\n[sec]\na = 1\na = 2 ; again\ndecl\ndecl\nx = - 1\n[sec]\n[other] : base\ny = 1 \"open\n");
+        File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(dir, "sub")).FullName, "inc.ltx"), "[inc]\n\ny = %=f()%\nz = a, b,\n");
         List<string> messages = null;
         Ui.Run(() =>
         {
@@ -37,7 +37,7 @@ public class LtxParserTests
         {
             "file not found: \"" + Path.Combine(dir, "missing.ltx") + "\"",
             "\"main.ltx\" (11): no viable alternative at character '\"'",
-            "\"inc.ltx\" (3): no viable alternative at input ')'",
+            "\"" + Path.Combine("sub", "inc.ltx") + "\" (3): no viable alternative at input ')'",
             "\"main.ltx\" (8): no viable alternative at input 'x'",
             "duplicate declaration of \"decl\" in section \"[sec]\"",
             "duplicate assignment of \"a\" in section \"[sec]\"",

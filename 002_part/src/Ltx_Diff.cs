@@ -64,7 +64,7 @@ public class Ltx_Diff
           {
             // A failing include is reported and skipped, and the rest of the including file is
             // still read. Lines already added from a partly read include are kept.
-            try     { loop (Path.Combine( Path.GetDirectoryName( filePath ), includeName ), depth + 1); }
+            try     { loop (Path.Combine( Path.GetDirectoryName( filePath ), includeName.Replace( '\\', Path.DirectorySeparatorChar ) ), depth + 1); }
             catch (FileNotFoundException)  { EmitMessage( "File '" + includeName + "' not found." ); }
             catch (NotSupportedException)  { EmitMessage( "Incorrect file path: '" + includeName + "'." ); }
             catch (Exception)              { EmitMessage( "Could not open file '" + includeName + "'." ); }

@@ -188,7 +188,7 @@ namespace LtxChecker
           {
             try
             {
-              string includedPath = Path.Combine(Path.GetDirectoryName(path), includeFileName);
+              string includedPath = Path.Combine(Path.GetDirectoryName(path), includeFileName.Replace('\\', Path.DirectorySeparatorChar));
               string src = PreprocessFile(includedPath, root, map, ref lineNumber, depth + 1, errorHandler);
               includeString.Append(src);
             }

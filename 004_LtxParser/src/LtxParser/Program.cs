@@ -72,7 +72,7 @@ namespace LtxParser
                     // nested levels below the top file.
                     if (depth <= maxIncludeDepth)
                     {
-                        var text = PreprocessFile(Path.Combine(Path.GetDirectoryName(path), filename), root, map, ref lineNumber, depth + 1, errorDisplayHandler);
+                        var text = PreprocessFile(Path.Combine(Path.GetDirectoryName(path), filename.Replace('\\', Path.DirectorySeparatorChar)), root, map, ref lineNumber, depth + 1, errorDisplayHandler);
                         builder.Append(text);
                     }
                     else
