@@ -21,7 +21,8 @@ public class LtxCheckerTests
             "[wpn_ak74]:identity_immunities, default_weapon_params\ncost = 3000\ncost = 3100 ; again\n" +
             "ammo_class = ammo_5.45x39_fmj, ammo_5.45x39_ap\nwpn_ak74\nwpn_ak74\n" +
             "[wpn_ak74]\nkey = = v\n[lexer]\nk = a ^^^ b\n");
-        File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(dir, "sub")).FullName, "inc.ltx"), "[inc]\n\nval = {+x} b, c, d\nok = 1\nok = 2\n");
+        Directory.CreateDirectory(Path.Combine(dir, "sub"));
+        File.WriteAllText(Path.Combine(dir, "sub", "inc.ltx"), "[inc]\n\nval = {+x} b, c, d\nok = 1\nok = 2\n");
         File.WriteAllText(Path.Combine(dir, "trade_generic.ltx"), "[trade_generic_buy]\nwpn_pm = 0.4, 0.3\nwpn_ak74 = 1\n");
         return dir;
     }

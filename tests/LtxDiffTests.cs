@@ -10,7 +10,8 @@ public class LtxDiffTests
     public void CompareListsIncludeErrorsThenTheDifferences()
     {
         var dir = Ui.TempFolder();
-        File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(dir, "sub")).FullName, "common.ltx"), "[shared]\nz = 3\n");
+        Directory.CreateDirectory(Path.Combine(dir, "sub"));
+        File.WriteAllText(Path.Combine(dir, "sub", "common.ltx"), "[shared]\nz = 3\n");
         File.WriteAllText(Path.Combine(dir, "a.ltx"),
             "#include \"sub\\common.ltx\"\n#include \"missing.ltx\"\n[base]\nx = 1\n[child]:base\nvalue = 1 ; old\ndecl_removed\n[old_section]\ny = 2\n");
         File.WriteAllText(Path.Combine(dir, "b.ltx"),

@@ -20,7 +20,8 @@ public class LtxParserTests
         var dir = Ui.TempFolder();
         File.WriteAllText(Path.Combine(dir, "main.ltx"),
             "#include \"sub\\inc.ltx\"\n#include \"missing.ltx\"\n[sec]\na = 1\na = 2 ; again\ndecl\ndecl\nx = - 1\n[sec]\n[other] : base\ny = 1 \"open\n");
-        File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(dir, "sub")).FullName, "inc.ltx"), "[inc]\n\ny = %=f()%\nz = a, b,\n");
+        Directory.CreateDirectory(Path.Combine(dir, "sub"));
+        File.WriteAllText(Path.Combine(dir, "sub", "inc.ltx"), "[inc]\n\ny = %=f()%\nz = a, b,\n");
         List<string> messages = null;
         Ui.Run(() =>
         {

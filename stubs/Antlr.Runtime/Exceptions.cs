@@ -5,14 +5,13 @@ using System;
 namespace Antlr.Runtime
 {
     /// <summary>
-    /// Takes the offending token (or character), its index, line and column from the stream at
+    /// Takes the offending token (or character), its line and column from the stream at
     /// the moment it is made.
     /// </summary>
     public class RecognitionException : Exception
     {
         public RecognitionException(IIntStream input)
         {
-            Index = input.Index;
             if (input is ITokenStream tokens)
             {
                 Token = tokens.LT(1);
@@ -27,7 +26,6 @@ namespace Antlr.Runtime
             }
         }
 
-        public int Index { get; private set; }
         public IToken Token { get; private set; }
         public int Char { get; private set; }
         public int Line { get; private set; }
@@ -58,10 +56,7 @@ namespace Antlr.Runtime
         public NoViableAltException(string grammarDecisionDescription, int decisionNumber, int stateNumber, IIntStream input)
             : base(input)
         {
-            GrammarDecisionDescription = grammarDecisionDescription;
         }
-
-        public string GrammarDecisionDescription { get; private set; }
     }
 
     public class EarlyExitException : RecognitionException

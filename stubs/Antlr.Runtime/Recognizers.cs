@@ -201,14 +201,14 @@ namespace Antlr.Runtime
                 int charPositionInLine = input.CharPositionInLine;
                 if (input.LA(1) == Token.EOF)
                 {
-                    return new CommonToken(Token.EOF, Token.DEFAULT_CHANNEL, "<EOF>", line, charPositionInLine, start, start);
+                    return new CommonToken(Token.EOF, Token.DEFAULT_CHANNEL, "<EOF>", line, charPositionInLine);
                 }
                 type = 0;
                 channel = Token.DEFAULT_CHANNEL;
                 try
                 {
                     mTokens();
-                    return new CommonToken(type, channel, input.Substring(start, input.Index - 1), line, charPositionInLine, start, input.Index - 1);
+                    return new CommonToken(type, channel, input.Substring(start, input.Index - 1), line, charPositionInLine);
                 }
                 catch (RecognitionException re)
                 {

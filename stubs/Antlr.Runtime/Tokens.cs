@@ -19,8 +19,6 @@ namespace Antlr.Runtime
         string Text { get; }
         int Line { get; }
         int CharPositionInLine { get; }
-        int StartIndex { get; }
-        int StopIndex { get; }
         int TokenIndex { get; set; }
     }
 
@@ -31,18 +29,14 @@ namespace Antlr.Runtime
         private readonly string text;
         private readonly int line;
         private readonly int charPositionInLine;
-        private readonly int startIndex;
-        private readonly int stopIndex;
 
-        public CommonToken(int type, int channel, string text, int line, int charPositionInLine, int startIndex, int stopIndex)
+        public CommonToken(int type, int channel, string text, int line, int charPositionInLine)
         {
             this.type = type;
             this.channel = channel;
             this.text = text;
             this.line = line;
             this.charPositionInLine = charPositionInLine;
-            this.startIndex = startIndex;
-            this.stopIndex = stopIndex;
             TokenIndex = -1;
         }
 
@@ -51,8 +45,6 @@ namespace Antlr.Runtime
         public string Text { get { return text; } }
         public int Line { get { return line; } }
         public int CharPositionInLine { get { return charPositionInLine; } }
-        public int StartIndex { get { return startIndex; } }
-        public int StopIndex { get { return stopIndex; } }
 
         /// <summary>
         /// The place in the token stream's buffer, set by the stream.
