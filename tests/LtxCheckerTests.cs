@@ -9,9 +9,10 @@ using Xunit;
 public class LtxCheckerTests
 {
     /// <summary>
-    /// main.ltx includes a file of a subfolder, named with a backslash (with an error of its own),
-    /// a missing file and a trader file with one bad item; it holds a duplicate section, declaration
-    /// and assignment, a line the parser rejects and a run of characters the lexer rejects.
+    /// main.ltx includes a file of a subfolder, named with a backslash (with an error and an
+    /// unquoted include of its own), a missing file and a trader file with one bad item; it holds a
+    /// duplicate section, declaration and assignment, a line the parser rejects and a run of
+    /// characters the lexer rejects.
     /// </summary>
     static string MakeFolder()
     {
@@ -22,13 +23,14 @@ public class LtxCheckerTests
             "ammo_class = ammo_5.45x39_fmj, ammo_5.45x39_ap\nwpn_ak74\nwpn_ak74\n" +
             "[wpn_ak74]\nkey = = v\n[lexer]\nk = a ^^^ b\n");
         Directory.CreateDirectory(Path.Combine(dir, "sub"));
-        File.WriteAllText(Path.Combine(dir, "sub", "inc.ltx"), "[inc]\n\nval = {+x} b, c, d\nok = 1\nok = 2\n");
+        File.WriteAllText(Path.Combine(dir, "sub", "inc.ltx"), "[inc]\n\nval = {+x} b, c, d\nok = 1\nok = 2\n#include x.ltx\n");
         File.WriteAllText(Path.Combine(dir, "trade_generic.ltx"), "[trade_generic_buy]\nwpn_pm = 0.4, 0.3\nwpn_ak74 = 1\n");
         return dir;
     }
 
     static readonly string[] expectedErrors =
     {
+        Path.Combine("sub", "inc.ltx") + " (6): incorrect file path \"#include x.ltx\"",
         "main.ltx (2): file \"missing.ltx\" not found",
         Path.Combine("sub", "inc.ltx") + " (3): mismatched input ',' expecting NL",
         "main.ltx (11): no viable alternative at input 'key'",

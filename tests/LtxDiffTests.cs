@@ -13,7 +13,7 @@ public class LtxDiffTests
         Directory.CreateDirectory(Path.Combine(dir, "sub"));
         File.WriteAllText(Path.Combine(dir, "sub", "common.ltx"), "[shared]\nz = 3\n");
         File.WriteAllText(Path.Combine(dir, "a.ltx"),
-            "#include \"sub\\common.ltx\"\n#include \"missing.ltx\"\n[base]\nx = 1\n[child]:base\nvalue = 1 ; old\ndecl_removed\n[old_section]\ny = 2\n");
+            "#include \"sub\\common.ltx\"\n#include \"missing.ltx\"\n#include other.ltx\n[base]\nx = 1\n[child]:base\nvalue = 1 ; old\ndecl_removed\n[old_section]\ny = 2\n");
         File.WriteAllText(Path.Combine(dir, "b.ltx"),
             "#include \"sub\\common.ltx\"\n[base]\nx = 1\n[child] : base\nvalue = 2\ndecl_added\n[new_section]\ny = 2\n");
         string output = null;
@@ -32,6 +32,7 @@ public class LtxDiffTests
         });
         Assert.Equal(
             "• File 'missing.ltx' not found.\n" +
+            "• Incorrect file path: '#include other.ltx'.\n" +
             "Changed section 'child':\n" +
             "\tChanged value of 'value' from '1' to '2'.\n" +
             "\tRemoved declaration 'decl_removed'.\n" +

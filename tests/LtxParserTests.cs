@@ -21,7 +21,7 @@ public class LtxParserTests
         File.WriteAllText(Path.Combine(dir, "main.ltx"),
             "#include \"sub\\inc.ltx\"\n#include \"missing.ltx\"\n[sec]\na = 1\na = 2 ; again\ndecl\ndecl\nx = - 1\n[sec]\n[other] : base\ny = 1 \"open\n");
         Directory.CreateDirectory(Path.Combine(dir, "sub"));
-        File.WriteAllText(Path.Combine(dir, "sub", "inc.ltx"), "[inc]\n\ny = %=f()%\nz = a, b,\n");
+        File.WriteAllText(Path.Combine(dir, "sub", "inc.ltx"), "[inc]\n\ny = %=f()%\nz = a, b,\n#include x.ltx\n");
         List<string> messages = null;
         Ui.Run(() =>
         {
@@ -36,6 +36,7 @@ public class LtxParserTests
         });
         Assert.Equal(new[]
         {
+            "\"" + Path.Combine("sub", "inc.ltx") + "\" (5): incorrect file path \"#include x.ltx\"",
             "file not found: \"" + Path.Combine(dir, "missing.ltx") + "\"",
             "\"main.ltx\" (11): no viable alternative at character '\"'",
             "\"" + Path.Combine("sub", "inc.ltx") + "\" (3): no viable alternative at input ')'",

@@ -59,8 +59,13 @@ public class Ltx_Diff
           const int include_limit = 4;
           // The top file is depth 0, so files down to depth 5 are read; a file at depth 5 that
           // includes another gets the depth-exceeded message. This limit is also what stops a file
-          // that includes itself from recursing forever.
-          if (depth <= include_limit)
+          // that includes itself from recursing forever. A line without a pair of quotes names no
+          // file, so the line itself is reported.
+          if (includeName == null)
+          {
+            EmitMessage( "Incorrect file path: '" + newLine + "'." );
+          }
+          else if (depth <= include_limit)
           {
             // A failing include is reported and skipped, and the rest of the including file is
             // still read. Lines already added from a partly read include are kept.
@@ -90,15 +95,14 @@ public class Ltx_Diff
   
   /// <summary>
   /// Takes the text between the first and the last double quote. For #include "a\b.ltx" this yields
-  /// a\b.ltx. With no quotes both indexes are -1, giving Substring(0, -1), which throws. That
-  /// exception is thrown outside the try in Preprocess.
+  /// a\b.ltx. A line with no quotes or only one gives null.
   /// </summary>
   static string ExtractFile ( string line )
   {
     var from = line.IndexOf( '"' );
     var to   = line.LastIndexOf( '"' );
     
-    return line.Substring(from + 1, to - from - 1);
+    return to > from ? line.Substring(from + 1, to - from - 1) : null;
   }
   #endregion
   

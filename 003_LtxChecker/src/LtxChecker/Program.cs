@@ -177,14 +177,25 @@ namespace LtxChecker
         {
           int iFirstQuote = trimmedLine.IndexOf('"');
           int iSecondQuote = trimmedLine.LastIndexOf('"');
-          // The file name is the text between the first and last double quote on the line.
-          string includeFileName = trimmedLine.Substring(iFirstQuote + 1, iSecondQuote - iFirstQuote - 1);
+          // The file name is the text between the first and last double quote on the line. A line
+          // without a pair of quotes names no file, so the line itself is reported.
+          string includeFileName = iSecondQuote > iFirstQuote ? trimmedLine.Substring(iFirstQuote + 1, iSecondQuote - iFirstQuote - 1) : trimmedLine;
 
           const int kMaxIncludeDepth = 4;
 
           // Depth starts at 0 and the check is depth <= 4, so five levels of nested includes are
           // inlined before inclusion stops.
-          if (depth <= kMaxIncludeDepth)
+          if (iSecondQuote <= iFirstQuote)
+          {
+            errorHandler.EmitErrorMessage(
+              new Error(
+                path.Substring(root.Length + 1)
+                , i + 1
+                , 1
+                , "incorrect file path \"" + includeFileName + "\""
+                , ErrorType.Preprocessing));
+          }
+          else if (depth <= kMaxIncludeDepth)
           {
             try
             {
@@ -227,7 +238,7 @@ namespace LtxChecker
           {
      errorHandler.EmitErrorMessage(
                  new Error(
-                   includeFileName
+                   path.Substring(root.Length + 1)
                    , i + 1
                    , 0
                    , "could not include \"" + includeFileName + "\" — include depth of " + kMaxIncludeDepth + " exceeded"

@@ -62,15 +62,19 @@ namespace LtxParser
             {
                 var line = lines[i].Trim();
                 // The file name is the text between the first and last double quote on the line.
-                // If the line has no quotes, first and last are -1 and Substring throws.
+                // A line without a pair of quotes names no file, so the line itself is reported.
                 if (line.StartsWith("#include"))
                 {
                     var first = line.IndexOf('\"');
                     var last = line.LastIndexOf('\"');
-                    var filename = line.Substring(first + 1, last - first - 1);
+                    var filename = last > first ? line.Substring(first + 1, last - first - 1) : line;
                     // The check is "<=", so depths 0 to 4 may still include, which allows five
                     // nested levels below the top file.
-                    if (depth <= maxIncludeDepth)
+                    if (last <= first)
+                    {
+                        errorDisplayHandler("\"" + path.Substring(root.Length + 1) + "\" (" + (i + 1) + "): incorrect file path \"" + filename + "\"");
+                    }
+                    else if (depth <= maxIncludeDepth)
                     {
                         var text = PreprocessFile(Path.Combine(Path.GetDirectoryName(path), filename.Replace('\\', Path.DirectorySeparatorChar)), root, map, ref lineNumber, depth + 1, errorDisplayHandler);
                         builder.Append(text);
