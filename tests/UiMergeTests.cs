@@ -68,7 +68,8 @@ public class UiMergeTests
                 Assert.True(add.Enabled);
                 add.PerformClick();
             }
-            // Each row is a check, an icon and a label; every icon but item_d gets checked.
+            // Each row is a check, an icon and a label; all start checked, then every icon but item_d gets checked.
+            Assert.All(Ui.All<CheckBox>(input), check => Assert.True(check.Checked));
             foreach (var rows in Ui.All<TabPage>(input).Select(tab => Ui.All<TableLayoutPanel>(tab).Single()))
                 foreach (var label in rows.Controls.OfType<Label>())
                     ((CheckBox)rows.Controls[rows.Controls.IndexOf(label) - 2]).Checked = !label.Text.Contains("items.ltx/item_d");

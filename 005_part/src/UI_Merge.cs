@@ -444,7 +444,7 @@ public class UI_Merge
             // Each conflicting mod gets its own copy named "name (ModName).ext" next to where the
             // merged file would go. For example "weapons.ltx" from mod A becomes "weapons
             // (A).ltx".
-            var destPath = Path.Combine(outputPath, directory + Path.DirectorySeparatorChar + file + " (" + value + ")" + extension);
+            var destPath = Path.Combine(outputPath, directory, file + " (" + value + ")" + extension);
             return Tuple.Create(srcPath, destPath,
                 ls.SelectMany(entry => MakeChanges(entry.Item1, entry.Item2, entry.Item3)).ToList());
         };
@@ -799,18 +799,19 @@ public class UI_Merge
         // the List by reference, so a new tuple built from the same rectangle and list finds the
         // same check.
         var checkMap = new Dictionary<Tuple<Rectangle, List<Location>>, CheckBox>();
-        var checks = items.Aggregate(Tuple.Create(0, new List<CheckBox>()),
+        // Row 0 holds the select-all check, so the items start at row 1.
+        var checks = items.Aggregate(Tuple.Create(1, new List<CheckBox>()),
             (state, item) => AddItem(item, state.Item1, state.Item2, panel, checkMap, bmp)).Item2;
 
         // Toggling this check sets every item check to its state.
         var allCheck = CreateCheck(colors[0]);
         allCheck.Padding = new Padding(0 -allCheck.Padding.Left, allCheck.Padding.Top,
             allCheck.Padding.Right, allCheck.Padding.Bottom);
-        allCheck.Checked = true;
         allCheck.CheckedChanged += (sender, e) =>
         {
             checks.ForEach((check) => check.Checked = allCheck.Checked);
         };
+        allCheck.Checked = true;
         panel.Controls.Add(allCheck, 0, 0);
 
         // Used by MergeMods as the filter: only checked icons are packed.
@@ -845,6 +846,13 @@ public class UI_Merge
         // with a message instead of throwing.
         Action<string, int> SetOutputMod = (path, step) =>
         {
+            // The previous preview and its icons are released before it is replaced.
+            foreach (var list in outputPanel.Controls.OfType<TableLayoutPanel>().ToList())
+            {
+                var images = list.Controls.OfType<PictureBox>().Select(picture => picture.Image).ToList();
+                list.Dispose();
+                images.ForEach(image => image.Dispose());
+            }
             try
             {
                 var mod = LoadMod(path, step);
@@ -852,6 +860,7 @@ public class UI_Merge
                 outputPanel.SuspendLayout();
                 outputPanel.Controls.Clear();
                 outputPanel.Controls.Add(CreateOutputList(mod.Items, mod.Bmp));
+                mod.Bmp.Dispose();
                 outputPanel.Controls.Add(resultLabel);
                 outputPanel.ResumeLayout();
             }
