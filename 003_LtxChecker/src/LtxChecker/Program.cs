@@ -183,8 +183,8 @@ namespace LtxChecker
 
           const int kMaxIncludeDepth = 4;
 
-          // Depth starts at 0 and the check is depth <= 4, so five levels of nested includes are
-          // inlined before inclusion stops.
+          // A line without a pair of quotes is reported first. Depth starts at 0 and the check is
+          // depth <= 4, so five levels of nested includes are inlined before inclusion stops.
           if (iSecondQuote <= iFirstQuote)
           {
             errorHandler.EmitErrorMessage(

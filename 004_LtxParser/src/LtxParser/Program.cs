@@ -68,8 +68,9 @@ namespace LtxParser
                     var first = line.IndexOf('\"');
                     var last = line.LastIndexOf('\"');
                     var filename = last > first ? line.Substring(first + 1, last - first - 1) : line;
-                    // The check is "<=", so depths 0 to 4 may still include, which allows five
-                    // nested levels below the top file.
+                    // A line without a pair of quotes is reported first. The depth check is "<=",
+                    // so depths 0 to 4 may still include, which allows five nested levels below
+                    // the top file.
                     if (last <= first)
                     {
                         errorDisplayHandler("\"" + path.Substring(root.Length + 1) + "\" (" + (i + 1) + "): incorrect file path \"" + filename + "\"");
