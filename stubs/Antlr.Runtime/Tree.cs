@@ -87,7 +87,7 @@ namespace Antlr.Runtime.Tree
 namespace Antlr.Runtime.Collections
 {
     /// <summary>
-    /// A stack over a list; the 004 parser names it only in a using alias.
+    /// A stack over a list; LtxParser's generated parser names it only in a using alias.
     /// </summary>
     public class StackList : System.Collections.ArrayList
     {

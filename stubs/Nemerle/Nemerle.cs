@@ -1,5 +1,5 @@
 // Stand-in for Nemerle's core library (assembly Nemerle), which no package registry serves. It
-// holds only what Ltx_Diff (002) and UI_Merge (005) call: the immutable list and the optional value.
+// holds only what Ltx_Diff and UI_Merge call: the immutable list and the optional value.
 using System;
 using System.Collections;
 using System.Collections.Generic;
