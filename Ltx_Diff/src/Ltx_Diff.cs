@@ -50,11 +50,11 @@ public class Ltx_Diff
       {
         // Trimming first lets an indented "#include" still be recognised. The trimmed text is also
         // what gets stored.
-        var newLine = line.Trim(); // White space may influence determining whether line is an #include
+        var trimmedLine = line.Trim(); // White space may influence determining whether line is an #include
         
-        if (newLine.StartsWith("#include"))
+        if (trimmedLine.StartsWith("#include"))
         {
-          var includeName = ExtractFile(newLine);
+          var includeName = ExtractFile(trimmedLine);
           
           const int include_limit = 4;
           // The top file is depth 0, so files down to depth 5 are read; a file at depth 5 that
@@ -63,7 +63,7 @@ public class Ltx_Diff
           // file, so the line itself is reported.
           if (includeName == null)
           {
-            EmitMessage( "Incorrect file path: '" + newLine + "'." );
+            EmitMessage( "Incorrect file path: '" + trimmedLine + "'." );
           }
           else if (depth <= include_limit)
           {
@@ -83,7 +83,7 @@ public class Ltx_Diff
         {
           // Prepending reverses file order. Parse relies on receiving lines bottom-up, so
           // appending here would attach every setting to the wrong section.
-          lines = new list<string>.Cons(newLine, lines);
+          lines = new list<string>.Cons(trimmedLine, lines);
         }
       }
     };
@@ -106,7 +106,7 @@ public class Ltx_Diff
   }
   #endregion
   
-  #region Amendments!
+  #region Parsing
   /// <summary>
   /// Lines arrive last-first, because Preprocess prepends each one. So settings and declarations
   /// met on the way belong to the next section line seen, which is the section written above them
@@ -133,20 +133,18 @@ public class Ltx_Diff
           assigns = new list<Assignment>.Cons(new Assignment(line.Substring(0, division).Trim(), line.Substring(division + 1).Trim()), assigns);
         else
         { // It's a section
-          var newLine        = line.Trim();
-          
-          var openingBracket = newLine.IndexOf('[');
-          var closingBracket = newLine.IndexOf(']');
+          var openingBracket = line.IndexOf('[');
+          var closingBracket = line.IndexOf(']');
           
           if (openingBracket >= 0 && closingBracket >= 0)
           {
             // Only a colon after the closing bracket counts. The text after it is the section's
             // parent list, or "" when there is none.
-            var semicolon = newLine.IndexOf(':', closingBracket + 1);
+            var colon = line.IndexOf(':', closingBracket + 1);
             
             sections = new list<Section>.Cons(
-                         new Section(newLine.Substring(openingBracket + 1, closingBracket - openingBracket - 1).Trim(), 
-                                     semicolon < 0 ? "" : newLine.Substring(semicolon + 1).Trim(),
+                         new Section(line.Substring(openingBracket + 1, closingBracket - openingBracket - 1).Trim(), 
+                                     colon < 0 ? "" : line.Substring(colon + 1).Trim(),
                                      decls, assigns),
                          sections);
             
@@ -158,7 +156,7 @@ public class Ltx_Diff
           else
           { // It's a declaration
             // A line with no '=' and no brackets is treated as a bare declaration of the section.
-            decls = new list<Declaration>.Cons(new Declaration(newLine), decls);
+            decls = new list<Declaration>.Cons(new Declaration(line), decls);
           }
         }
       }
@@ -350,14 +348,14 @@ public class Ltx_Diff
   static Form CreateForm()
   {
     var compareButton    = new Button();
-    var panel2           = new Panel();
+    var buttonPanel      = new Panel();
     var file1Label       = new Label();
     var file1TextBox     = new TextBox();
     var file2Label       = new Label();
     var file2TextBox     = new TextBox();
     var form             = new Form();
     var inputsLayout     = new TableLayoutPanel();
-    var panel1           = new Panel();
+    var outputPanel      = new Panel();
     var outputTextBox    = new TextBox();
     var explainerLabel   = new Label();
     var mainLayout       = new TableLayoutPanel();
@@ -425,9 +423,9 @@ public class Ltx_Diff
     // Layout is suspended while properties are set, so the controls are arranged once at the end
     // rather than after every change.
     inputsLayout.SuspendLayout ();
-    panel2.SuspendLayout ();
+    buttonPanel.SuspendLayout ();
     mainLayout.SuspendLayout ();
-    panel1.SuspendLayout ();
+    outputPanel.SuspendLayout ();
     form.SuspendLayout ();
     
     outputTextBox.Dock = DockStyle.Fill;
@@ -474,12 +472,12 @@ public class Ltx_Diff
     file2TextBox.AutoCompleteSource = AutoCompleteSource.FileSystem;
     file2TextBox.TextChanged += ValidateInput;
     
-    panel2.BackColor = SystemColors.Control;
-    panel2.Dock = DockStyle.Bottom;
-    panel2.Location = new Point(12, 452);
-    panel2.Margin = new Padding(0);
-    panel2.Size = new Size(426, 50);
-    panel2.Controls.Add(compareButton);
+    buttonPanel.BackColor = SystemColors.Control;
+    buttonPanel.Dock = DockStyle.Bottom;
+    buttonPanel.Location = new Point(12, 452);
+    buttonPanel.Margin = new Padding(0);
+    buttonPanel.Size = new Size(426, 50);
+    buttonPanel.Controls.Add(compareButton);
     
     compareButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
     compareButton.Enabled = false;
@@ -509,9 +507,9 @@ public class Ltx_Diff
 
     Experience.MakeDialogMain(explainerLabel);
 
-    panel1.Controls.Add(outputTextBox);
-    panel1.Dock = DockStyle.Fill;
-    panel1.Padding = new Padding(0, 12, 0, 12);
+    outputPanel.Controls.Add(outputTextBox);
+    outputPanel.Dock = DockStyle.Fill;
+    outputPanel.Padding = new Padding(0, 12, 0, 12);
     
     form.AllowDrop = true;
     form.AutoScaleDimensions = new SizeF(6, 13);
@@ -520,11 +518,11 @@ public class Ltx_Diff
     form.ClientSize = new Size(450, 514);
     form.Padding = new Padding(12);
     form.Text = Application.ProductName + " " + Application.ProductVersion;
-    // Docked controls are laid out in reverse order of adding. So panel2 docks to the bottom and
-    // mainLayout to the top first, and panel1 fills what is left.
-    form.Controls.Add(panel1);
+    // Docked controls are laid out in reverse order of adding. So buttonPanel docks to the bottom
+    // and mainLayout to the top first, and outputPanel fills what is left.
+    form.Controls.Add(outputPanel);
     form.Controls.Add(mainLayout);
-    form.Controls.Add(panel2);
+    form.Controls.Add(buttonPanel);
     form.DragDrop += OnDragDrop;
     form.DragEnter += OnDragEnter;
 
@@ -533,13 +531,13 @@ public class Ltx_Diff
     inputsLayout.ResumeLayout (false);
     inputsLayout.PerformLayout ();
     
-    panel2.ResumeLayout (false);
+    buttonPanel.ResumeLayout (false);
     
     mainLayout.ResumeLayout (false);
     mainLayout.PerformLayout ();
     
-    panel1.ResumeLayout (false);
-    panel1.PerformLayout ();
+    outputPanel.ResumeLayout (false);
+    outputPanel.PerformLayout ();
 
     form.ResumeLayout (false);
     form.PerformLayout ();    
