@@ -12,30 +12,30 @@ namespace LtxChecker
     [STAThread]
     static void Main(string[] args)
     {
-      string arg_i = "";
-      string arg_o = "";
-      string arg_e = "";
+      string inputPath = "";
+      string outputPath = "";
+      string errorPath = "";
 
       // A single argument can hold several options, such as "/i:a.ltx/e:log.txt", because each
       // argument is split on '/'. An option needs at least one character after its prefix, and a
       // later one overrides an earlier one.
       foreach (string arg in args)
       {
-        string[] ss = arg.Split('/');
-        foreach (string s in ss)
+        string[] options = arg.Split('/');
+        foreach (string option in options)
         {
-          if (s.Length > 2)
+          if (option.Length > 2)
           {
-            switch (s.Substring(0, 2))
+            switch (option.Substring(0, 2))
             {
               case ("i:"):
-                arg_i = s.Substring(2);
+                inputPath = option.Substring(2);
                 break;
               case ("o:"):
-                arg_o = s.Substring(2);
+                outputPath = option.Substring(2);
                 break;
               case ("e:"):
-                arg_e = s.Substring(2);
+                errorPath = option.Substring(2);
                 break;
             }
           }
@@ -46,18 +46,18 @@ namespace LtxChecker
 
       // The command-line run needs both an input and an error log; otherwise the window opens with
       // whatever input and output were given.
-      if (arg_e.Length == 0 || arg_i.Length == 0)
+      if (errorPath.Length == 0 || inputPath.Length == 0)
       {
         // Only the window needs visual styles; under Mono they also need a display.
         Application.EnableVisualStyles();
-        MainForm mainForm = new MainForm(program, arg_i, arg_o);
+        MainForm mainForm = new MainForm(program, inputPath, outputPath);
         Application.Run(mainForm);
       }
       else
       {
-        using (StreamWriter errorLog = File.CreateText(arg_e))
+        using (StreamWriter errorLog = File.CreateText(errorPath))
         {
-          program.CheckFile(arg_i, arg_o, new ErrorDisplayHandler(errorLog.WriteLine));
+          program.CheckFile(inputPath, outputPath, new ErrorDisplayHandler(errorLog.WriteLine));
         }
       }
     }
@@ -88,13 +88,13 @@ namespace LtxChecker
       inputPath = Path.GetFullPath(inputPath);
 
       int numLines = 0;
-      List<LineData> d = new List<LineData>();
-      // Included files are inlined into one string, and d records where each run of lines came
-      // from, so later errors can point to the right file.
-      string src = PreprocessFile(inputPath, Path.GetDirectoryName(inputPath), d, ref numLines, 0, errorHandler);
+      List<LineData> lineData = new List<LineData>();
+      // Included files are inlined into one string, and lineData records where each run of lines
+      // came from, so later errors can point to the right file.
+      string src = PreprocessFile(inputPath, Path.GetDirectoryName(inputPath), lineData, ref numLines, 0, errorHandler);
 
       Antlr.Runtime.ANTLRStringStream textInput = new Antlr.Runtime.ANTLRStringStream(src);
-      LineMap lineMap = new LineMap(d);
+      LineMap lineMap = new LineMap(lineData);
 
       Lexer lexer = new Lexer(textInput, errorHandler, lineMap, _settings);
       Antlr.Runtime.CommonTokenStream tokenStream = new Antlr.Runtime.CommonTokenStream(lexer);
@@ -109,9 +109,9 @@ namespace LtxChecker
 
       if ("" != outputPath.Trim())
       {
-        using (StreamWriter errorLog = File.CreateText(outputPath))
+        using (StreamWriter writer = File.CreateText(outputPath))
         {
-          parser.Write(errorLog);
+          parser.Write(writer);
         }
       }
     }

@@ -23,7 +23,7 @@ namespace TestApp.ltxInterpreter
         }
         #endregion
 
-        #region Statment
+        #region Statement
         /// <summary>
         /// Called for each line that holds only a value, with its raw text, per-item types and line
         /// number.
