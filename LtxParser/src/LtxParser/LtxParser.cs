@@ -71,19 +71,19 @@ namespace LtxParser
             // change.
             sections.Sort();
             string current = null;
-            bool isReported = false;
+            bool isDuplicate = false;
             foreach (Section section in sections)
             {
                 if (current == section.Name)
                 {
-                    isReported = true;
+                    isDuplicate = true;
                 }
                 else
                 {
-                    if (isReported)
+                    if (isDuplicate)
                     {
                         errorHandler.EmitErrorMessage("duplicate section \"" + current + "\"");
-                        isReported = false;
+                        isDuplicate = false;
                     }
                     current = section.Name;
                     if (section.Declarations.Count > 0)
@@ -100,7 +100,7 @@ namespace LtxParser
 
             // A run of duplicates that reaches the end of the list is reported here, since no
             // later name ends it.
-            if (isReported)
+            if (isDuplicate)
             {
                 errorHandler.EmitErrorMessage("duplicate section \"" + current + "\"");
             }
@@ -114,25 +114,25 @@ namespace LtxParser
         {
             declarations.Sort();
             string current = null;
-            bool isReported = false;
+            bool isDuplicate = false;
             foreach (Declaration declaration in declarations)
             {
                 if (current == declaration.Name)
                 {
-                    isReported = true;
+                    isDuplicate = true;
                 }
                 else
                 {
-                    if (isReported)
+                    if (isDuplicate)
                     {
                         errorHandler.EmitErrorMessage("duplicate declaration of \"" + current + "\" in section \"" + sectionName + "\"");
-                        isReported = false;
+                        isDuplicate = false;
                     }
                     current = declaration.Name;
                 }
             }
 
-            if (isReported)
+            if (isDuplicate)
             {
                 errorHandler.EmitErrorMessage("duplicate declaration of \"" + current + "\" in section \"" + sectionName + "\"");
             }
@@ -146,25 +146,25 @@ namespace LtxParser
         {
             assignments.Sort();
             string current = null;
-            bool isReported = false;
+            bool isDuplicate = false;
             foreach (Assignment assignment in assignments)
             {
                 if (current == assignment.LValue)
                 {
-                    isReported = true;
+                    isDuplicate = true;
                 }
                 else
                 {
-                    if (isReported)
+                    if (isDuplicate)
                     {
                         errorHandler.EmitErrorMessage("duplicate assignment of \"" + current + "\" in section \"" + sectionName + "\"");
-                        isReported = false;
+                        isDuplicate = false;
                     }
                     current = assignment.LValue;
                 }
             }
 
-            if (isReported)
+            if (isDuplicate)
             {
                 errorHandler.EmitErrorMessage("duplicate assignment of \"" + current + "\" in section \"" + sectionName + "\"");
             }

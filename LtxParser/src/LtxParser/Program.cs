@@ -56,7 +56,7 @@ namespace LtxParser
         private static string PreprocessFile(string path, string root, List<LineData> map, ref int lineNumber, int depth, ErrorDisplayHandler errorDisplayHandler)
         {
             var lines = GetLines(path, errorDisplayHandler);
-            var anonymous = true;
+            var mapLines = true;
             var builder = new StringBuilder();
             for (int i = 0; i != lines.Length; ++i)
             {
@@ -97,14 +97,14 @@ namespace LtxParser
                         errorDisplayHandler(buffer.ToString());
                     }
                     // Text after an include starts a new run, so it gets its own map entry.
-                    anonymous = true;
+                    mapLines = true;
                 }
                 else
                 {
-                    if (anonymous)
+                    if (mapLines)
                     {
                         map.Add(new LineData(lineNumber, path.Substring(root.Length + 1), i));
-                        anonymous = false;
+                        mapLines = false;
                     }
                     builder.AppendLine(line);
                     lineNumber++;
