@@ -1,6 +1,6 @@
 /// <summary>
-/// Where one image piece came from: source file, relative path, section and position values. All
-/// fields are fixed at construction.
+/// Where one image piece came from: source file, relative path, section and the lines of its grid
+/// values. All fields are fixed at construction.
 /// </summary>
 class Location
 {
@@ -8,7 +8,8 @@ class Location
     readonly string relativePath;
     readonly string section;
     /// <summary>
-    /// The four Line values hold the position and size recorded for the piece.
+    /// The four Line values are the zero-based indexes of the file's lines that hold the piece's
+    /// position and size (inv_grid_x, inv_grid_y, inv_grid_width and inv_grid_height).
     /// </summary>
     readonly int xLine;
     readonly int yLine;

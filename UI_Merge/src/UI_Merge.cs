@@ -141,17 +141,17 @@ public class UI_Merge
                         // Only width and height are inherited from parents. Parents are applied
                         // left to right, so a later parent overwrites an earlier one. An inherited
                         // entry keeps the parent's line index.
-                        var ParentList = SplitParents(parents);
-                        foreach (var parent in ParentList)
+                        var parentList = SplitParents(parents);
+                        foreach (var parent in parentList)
                             CopyData(wMap, hMap, parent, section);
                     }
                 }
             }
 
             // Select sections with all properties.
-            Action<string> AddMod = sectionName =>
+            Action<string> AddSection = sectionName =>
             {
-                // Safe lookups, because AddMod is only called for keys that are present in all
+                // Safe lookups, because AddSection is only called for keys that are present in all
                 // four maps.
                 int x = xMap[sectionName].Item1, xLine = xMap[sectionName].Item2;
                 int y = yMap[sectionName].Item1, yLine = yMap[sectionName].Item2;
@@ -181,12 +181,12 @@ public class UI_Merge
             };
 
             // SortedSet gives an ordinal order, so sections are added in a fixed order.
-            var PSet = new[] { xMap.Keys, yMap.Keys, wMap.Keys, hMap.Keys }
+            var keySets = new[] { xMap.Keys, yMap.Keys, wMap.Keys, hMap.Keys }
               .Select(e => new SortedSet<string>(e)).ToList();
 
             // Select keys common to all 4 dictionaries.
-            foreach (var key in PSet.Skip(1).Aggregate(PSet[0], (x, y) => new SortedSet<string>(x.Intersect(y))))
-                AddMod(key);
+            foreach (var key in keySets.Skip(1).Aggregate(keySets[0], (x, y) => new SortedSet<string>(x.Intersect(y))))
+                AddSection(key);
         };
 
         // Recursive scan. Each file is parsed independently into the shared items dictionary.
@@ -431,20 +431,17 @@ public class UI_Merge
         Func<List<Tuple<Rectangle, Location, Mod>>,
             Tuple<string, string, List<Tuple<int, string, string>>>> MakeMultiple = (ls) =>
         {
-            Mod mod;
-            Location loc;
             var head = ls[0];
-            loc = head.Item2;
-            mod = head.Item3;
+            var loc = head.Item2;
+            var mod = head.Item3;
             var directory = Path.GetDirectoryName(loc.RelativePath);
             var file = Path.GetFileNameWithoutExtension(loc.RelativePath);
             var extension = Path.GetExtension(loc.RelativePath);
-            var value = mod.Name;
             var srcPath = loc.File;
             // Each conflicting mod gets its own copy named "name (ModName).ext" next to where the
             // merged file would go. For example "weapons.ltx" from mod A becomes "weapons
             // (A).ltx".
-            var destPath = Path.Combine(outputPath, directory, file + " (" + value + ")" + extension);
+            var destPath = Path.Combine(outputPath, directory, file + " (" + mod.Name + ")" + extension);
             return Tuple.Create(srcPath, destPath,
                 ls.SelectMany(entry => MakeChanges(entry.Item1, entry.Item2, entry.Item3)).ToList());
         };
@@ -471,7 +468,7 @@ public class UI_Merge
     {
         // The file is read and written with code page 1251, so non-ASCII text survives the round
         // trip.
-        var lines = File.ReadAllLines(srcPath, Encoding.GetEncoding(1251)); ;
+        var lines = File.ReadAllLines(srcPath, Encoding.GetEncoding(1251));
         changes.ForEach(change =>
         {
             int line = change.Item1;
@@ -480,12 +477,12 @@ public class UI_Merge
 
             var oldLine = lines[line];
             var match = ParseLine(oldLine);
-            var property_ = match.Item1;
+            var foundProperty = match.Item1;
             var comment = match.Item3;
 
             // The stored line index must still point at the same property. If the source file
             // changed since it was scanned, this assert fails.
-            Trace.Assert(property == property_);
+            Trace.Assert(property == foundProperty);
             // An inherited width or height points at the parent's line, so that shared line is
             // rewritten as well.
             lines[line] = property + " = " + value + " ; (MERGED) " + comment;
@@ -805,7 +802,7 @@ public class UI_Merge
 
         // Toggling this check sets every item check to its state.
         var allCheck = CreateCheck(colors[0]);
-        allCheck.Padding = new Padding(0 -allCheck.Padding.Left, allCheck.Padding.Top,
+        allCheck.Padding = new Padding(-allCheck.Padding.Left, allCheck.Padding.Top,
             allCheck.Padding.Right, allCheck.Padding.Bottom);
         allCheck.CheckedChanged += (sender, e) =>
         {
@@ -896,8 +893,8 @@ public class UI_Merge
     {
         // The texture size is limited to 1 to 16384 pixels per side.
         int min = 1, max = 16384;
-        var defMapW = 1024;
-        var defMapH = 2048;
+        var defaultWidth = 1024;
+        var defaultHeight = 2048;
 
         var consoleLabel = new Label
         {
@@ -948,7 +945,7 @@ public class UI_Merge
             Anchor = AnchorStyles.Left,
             Minimum = min,
             Maximum = max,
-            Value = defMapW,
+            Value = defaultWidth,
             AutoSize = true,
         };
 
@@ -964,7 +961,7 @@ public class UI_Merge
             Anchor = AnchorStyles.Left,
             Minimum = min,
             Maximum = max,
-            Value = defMapH,
+            Value = defaultHeight,
             AutoSize = true,
         };
 
@@ -1103,13 +1100,10 @@ public class UI_Merge
             Dock = DockStyle.Fill,
         };
 
-        var rowMap = new Dictionary<Tuple<Rectangle, List<Location>>, int>();
-
         Action<int, Tuple<Rectangle, List<Location>>> AddRow = (index, item) =>
         {
             var rect = item.Item1;
             var locs = item.Item2;
-            rowMap.Add(item, index);
             var color = colors[index % 2];
             var picture = CreatePicture(rect, color, bmp);
             var label = CreateLabel(locs, color);
