@@ -227,8 +227,8 @@ namespace LtxParser
             }
 
             /// <summary>
-            /// Ordering and equality both use the name only, with the current culture's ordinal
-            /// rules not applied; CompareTo is culture-sensitive.
+            /// Ordering and equality both use the name only; CompareTo is culture-sensitive, and
+            /// Equals is ordinal.
             /// </summary>
             public int CompareTo(Section other)
             {
